@@ -2,7 +2,6 @@ using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Character;
 using Zenvodor.XQuestARPG1.Engine;
-using Zenvodor.XQuestARPG1.Events.Base;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;

@@ -2,12 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Domain.Cards;
-using Zenvodor.XQuestARPG1.Domain.Levels;
-using Zenvodor.XQuestARPG1.Domain.Players;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GameControl;
-using UnityEngine.EventSystems;
 using Zenvodor.XQuestARPG1.Scenes;
 using Zenvodor.XQuestARPG1.Engine;
 

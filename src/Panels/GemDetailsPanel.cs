@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Domain.Cards;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using UnityEngine.EventSystems;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GameControl;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 

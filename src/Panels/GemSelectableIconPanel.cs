@@ -4,9 +4,7 @@ using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.GameControl;
 using Zenvodor.XQuestARPG1.Engine;
-using UnityEngine.EventSystems;
 using Zenvodor.XQuestARPG1.Scenes;
 
 namespace Zenvodor.XQuestARPG1.Panels

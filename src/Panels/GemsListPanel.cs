@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Domain.Cards;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using UnityEngine.EventSystems;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GameControl;
 using Zenvodor.XQuestARPG1.Engine;
 
 namespace Zenvodor.XQuestARPG1.Panels

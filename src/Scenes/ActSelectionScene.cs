@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Chars;
-using Zenvodor.XQuestARPG1.Domain.Game;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Domain.Slots;
 using Zenvodor.XQuestARPG1.Engine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Common.XQConsts;

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using Zenvodor.XQuestARPG1.Domain.Cards;
+using Zenvodor.XQuestARPG1.Domain.Chars;
+using Zenvodor.XQuestARPG1.Domain.Quests;
+
+namespace Zenvodor.XQuestARPG1.Engine
+{
+    /// <summary>
+    /// The game's level rules: reward levels, allies for hire, equipment slots, socket costs and
+    /// projectile kinds.
+    /// </summary>
+    public static class LevelHelper
+    {
+        private const string QuestsIssue = "Quests, acts, rewards and mercenary jobs work (QuestsHelper)";
+        private const string SpellsIssue = "Spell cards, item bonus text, projectiles, enemy names and duel stats work";
+        private const string PanelsIssue = "Equipment and gem panels work: item details, item lists, gem lists and gem details";
+        private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
+
+        /// <summary>
+        /// The reward level of the location for this hero.
+        /// </summary>
+        public static int GetRewardAreaLevel(Hero hero, string locationId)
+        {
+            throw new NotImplementedException(QuestsIssue);
+        }
+
+        /// <summary>
+        /// The reward level of the mercenary job for this hero.
+        /// </summary>
+        public static int GetMercenaryRewardAreaLevel(Hero hero, MercenaryQuestInfo quest)
+        {
+            throw new NotImplementedException(QuestsIssue);
+        }
+
+        /// <summary>
+        /// True for the projectile types that are arrows or bullets.
+        /// </summary>
+        public static bool IsArrowOrBullet(string projectileType)
+        {
+            throw new NotImplementedException(SpellsIssue);
+        }
+
+        /// <summary>
+        /// The hero's slot for the item.
+        /// </summary>
+        public static XQConsts.EquipSlots GetEquipmentSlot(GameCardEquipment equip)
+        {
+            throw new NotImplementedException(PanelsIssue);
+        }
+
+        /// <summary>
+        /// What socketing the gem costs.
+        /// </summary>
+        public static void GetEnchantSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
+        {
+            throw new NotImplementedException(PanelsIssue);
+        }
+
+        /// <summary>
+        /// What taking the gem out of its socket costs.
+        /// </summary>
+        public static void GetExtractSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
+        {
+            throw new NotImplementedException(PanelsIssue);
+        }
+
+        /// <summary>
+        /// The allies for hire in the location's act, at the hero's level.
+        /// </summary>
+        public static List<Ally> GetAlliesForHire(string locationId, int heroLevel)
+        {
+            throw new NotImplementedException(ScenesIssue);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine: the handle of a background operation (here always finished).
+namespace UnityEngine
+{
+    public class AsyncOperation
+    {
+        internal bool done;
+
+        public bool isDone
+        {
+            get { return done; }
+        }
+    }
+}
