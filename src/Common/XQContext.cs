@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine.Purchasing;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Domain.Slots;
+using Zenvodor.XQuestARPG1.Engine;
 
 namespace Zenvodor.XQuestARPG1.Common
 {
@@ -10,8 +13,8 @@ namespace Zenvodor.XQuestARPG1.Common
     /// </summary>
     public static class XQContext
     {
-        private const string QuestsIssue = "Quests, acts, rewards and mercenary jobs work (QuestsHelper)";
         private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
+        private const string StartIssue = "The start: load or begin a game, and a short host that runs a scene";
 
         /// <summary>
         /// The slot being played.
@@ -28,28 +31,87 @@ namespace Zenvodor.XQuestARPG1.Common
         /// </summary>
         public static bool RequestActSelectionPromoVideo;
 
-        public static Hero Hero { get { throw new NotImplementedException(QuestsIssue); } }
+        public static Hero Hero { get { return Slot != null ? Slot.Hero : null; } }
 
-        public static ActStatus ActiveAct { get { throw new NotImplementedException(QuestsIssue); } }
+        /// <summary>
+        /// The slot's record of the act being played.
+        /// </summary>
+        public static ActStatus ActiveAct { get { return Slot != null ? Slot.ActiveAct : null; } }
 
-        public static QuestStatus ActiveQuest { get { throw new NotImplementedException(QuestsIssue); } }
+        /// <summary>
+        /// The quest being played.
+        /// </summary>
+        public static QuestStatus ActiveQuest { get { return Slot != null ? Slot.ActiveQuest : null; } }
 
-        public static bool IsAllyPlaying { get { throw new NotImplementedException(QuestsIssue); } }
+        /// <summary>
+        /// True while the slot has an active ally.
+        /// </summary>
+        public static bool IsAllyPlaying { get { return Slot != null && Slot.ActiveAlly != null; } }
 
-        public static QuestStatus GetCurrentPrimaryQuest() { throw new NotImplementedException(QuestsIssue); }
+        /// <summary>
+        /// The active act's current primary quest, which the slot remembers by id.
+        /// </summary>
+        public static QuestStatus GetCurrentPrimaryQuest()
+        {
+            return new QuestStatus { Info = QuestsHelper.GetQuestInfo(Slot.CurrentPrimaryQuestId) };
+        }
 
-        public static bool IsQuestCompleted(string questId) { throw new NotImplementedException(QuestsIssue); }
+        public static bool IsQuestCompleted(string questId)
+        {
+            return Slot.CompletedQuestIds.Contains(questId);
+        }
 
-        public static int GetCompletedQuestsCount(GameActInfo act, XQConsts.QuestTypes questType) { throw new NotImplementedException(QuestsIssue); }
+        /// <summary>
+        /// How many of the act's quests of that type are completed.
+        /// </summary>
+        public static int GetCompletedQuestsCount(GameActInfo act, XQConsts.QuestTypes questType)
+        {
+            List<string> questIds;
+            switch (questType)
+            {
+                case XQConsts.QuestTypes.Primary: questIds = act.PrimaryQuestIds; break;
+                case XQConsts.QuestTypes.Side: questIds = act.SideQuestIds; break;
+                case XQConsts.QuestTypes.Fight: questIds = act.FightQuestIds; break;
+                case XQConsts.QuestTypes.Mercenary: questIds = act.MercenaryQuestIds; break;
+                default: questIds = act.HorseQuestIds; break;
+            }
+            return questIds.FindAll(IsQuestCompleted).Count;
+        }
 
-        public static bool IsProductPurchased(string productId) { throw new NotImplementedException(QuestsIssue); }
+        /// <summary>
+        /// Asks the in-app store whether the player owns the product.
+        /// </summary>
+        public static bool IsProductPurchased(string productId)
+        {
+            return InAppStore.IsOwned(productId);
+        }
 
-        public static bool IsIAPEnabled() { throw new NotImplementedException(ScenesIssue); }
+        public static bool IsIAPEnabled()
+        {
+            throw new NotImplementedException(ScenesIssue);
+        }
 
-        public static void BeginNewAct(GameActInfo act) { throw new NotImplementedException(ScenesIssue); }
+        public static void HireAllyAndActivate(Ally ally)
+        {
+            throw new NotImplementedException(ScenesIssue);
+        }
 
-        public static void HireAllyAndActivate(Ally ally) { throw new NotImplementedException(ScenesIssue); }
+        /// <summary>
+        /// Loads the saved slot when there is one, else begins a new game.
+        /// </summary>
+        public static void StartGame()
+        {
+            throw new NotImplementedException(StartIssue);
+        }
 
-        public static void SaveCurrentSlot(XQConsts.SlotSaveTypes saveType) { throw new NotImplementedException(ScenesIssue); }
+        public static void BeginNewAct(GameActInfo act)
+        {
+            throw new NotImplementedException(ScenesIssue);
+        }
+
+        public static void SaveCurrentSlot(XQConsts.SlotSaveTypes saveType)
+        {
+            throw new NotImplementedException(ScenesIssue);
+        }
     }
 }

@@ -18,9 +18,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Slots
         public ActStatus ActiveAct;
         public QuestStatus ActiveQuest;
         /// <summary>
-        /// The active act's current primary quest.
+        /// The id of the active act's current primary quest.
         /// </summary>
-        public QuestStatus CurrentPrimaryQuest;
+        public string CurrentPrimaryQuestId;
         public List<string> CompletedQuestIds = new List<string>();
         public List<CompletedActStatus> CompletedActs = new List<CompletedActStatus>();
         public Ally ActiveAlly;
