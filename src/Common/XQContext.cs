@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+using UnityEngine;
 using UnityEngine.Purchasing;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Domain.Slots;
 using Zenvodor.XQuestARPG1.Engine;
+using Zenvodor.XQuestARPG1.Engine.Stats;
 
 namespace Zenvodor.XQuestARPG1.Common
 {
@@ -101,17 +105,63 @@ namespace Zenvodor.XQuestARPG1.Common
         /// </summary>
         public static void StartGame()
         {
-            throw new NotImplementedException(StartIssue);
+            string path = SlotFilePath;
+            if (File.Exists(path))
+            {
+                Slot = JsonConvert.DeserializeObject<GameSlot>(File.ReadAllText(path), SlotJsonSettings);
+                return;
+            }
+
+            var hero = new Hero(false);
+            hero.Name = NewHeroName;
+            hero.CharLevel = 1;
+            HeroStatsHelper.InitHeroXP(hero);
+            // No act is begun yet: GetActInfo reads the active act's number, so the slot holds an
+            // empty record (act 0) until BeginNewAct replaces it.
+            Slot = new GameSlot { Hero = hero, ActiveAct = new ActStatus() };
+            BeginNewAct(QuestsHelper.GetActInfo(1));
         }
 
+        /// <summary>
+        /// Makes the act the active one, from its first quest at its base, and saves the slot.
+        /// </summary>
         public static void BeginNewAct(GameActInfo act)
         {
-            throw new NotImplementedException(ScenesIssue);
+            string firstQuestId = QuestsHelper.GetFirstQuestIdByAct(act.Number);
+            Slot.ActiveAct = new ActStatus { ActNumber = act.Number };
+            Slot.ActiveQuest = new QuestStatus { Info = QuestsHelper.GetQuestInfo(firstQuestId) };
+            Slot.CurrentPrimaryQuestId = firstQuestId;
+            Slot.LocationId = QuestsHelper.GetBaseLocationByAct(act.Number);
+            SaveCurrentSlot(XQConsts.SlotSaveTypes.NewAct);
         }
 
+        /// <summary>
+        /// Writes the slot, with the type of this save, to the save file.
+        /// </summary>
         public static void SaveCurrentSlot(XQConsts.SlotSaveTypes saveType)
         {
-            throw new NotImplementedException(ScenesIssue);
+            Slot.SaveType = saveType;
+            File.WriteAllText(SlotFilePath, JsonConvert.SerializeObject(Slot, SlotJsonSettings));
         }
+
+        private const string NewHeroName = "Hero";
+
+        /// <summary>
+        /// The save file: slot.json in the engine's persistent data folder.
+        /// </summary>
+        private static string SlotFilePath
+        {
+            get { return Path.Combine(Application.persistentDataPath, "slot.json"); }
+        }
+
+        /// <summary>
+        /// Loading replaces the lists and objects a new instance starts with (e.g. a new hero's
+        /// own items) instead of adding the saved ones to them.
+        /// </summary>
+        private static readonly JsonSerializerSettings SlotJsonSettings = new JsonSerializerSettings
+        {
+            ObjectCreationHandling = ObjectCreationHandling.Replace,
+            Formatting = Formatting.Indented
+        };
     }
 }
