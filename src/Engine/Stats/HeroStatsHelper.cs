@@ -1,4 +1,3 @@
-using System;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 
 namespace Zenvodor.XQuestARPG1.Engine.Stats
@@ -6,11 +5,21 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
     public static class HeroStatsHelper
     {
         /// <summary>
+        /// The XP curve every hero uses: level L takes XPPerLevel * L to get through, so it starts
+        /// at XPPerLevel * L * (L - 1) / 2 (level 1 at 0) and the next level needs
+        /// XPPerLevel * L * (L + 1) / 2. The figure is invented: a primary quest, which pays one
+        /// level's span, then takes a hero through about one level.
+        /// </summary>
+        private const long XPPerLevel = 1000;
+
+        /// <summary>
         /// Sets the XP at which the hero's level starts and the XP the next level needs.
         /// </summary>
         public static void InitHeroXP(Hero hero)
         {
-            throw new NotImplementedException("Quests, acts, rewards and mercenary jobs work (QuestsHelper)");
+            long level = hero.CharLevel;
+            hero.StartLevelRequiredXP = XPPerLevel * level * (level - 1) / 2;
+            hero.NextLevelRequiredXP = XPPerLevel * level * (level + 1) / 2;
         }
     }
 }
