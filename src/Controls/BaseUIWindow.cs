@@ -1,21 +1,47 @@
-using System;
+using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Items.Base;
 
 namespace Zenvodor.XQuestARPG1.Controls
 {
     /// <summary>
-    /// A window shown and hidden through the UI kit's window.
+    /// A window shown and hidden through the UI kit's window on the same object.
     /// </summary>
     public class BaseUIWindow : BaseUI
     {
-        protected const string WindowsIssue = "Hero stats, the character sheet and the rename dialog work";
+        private UIWindow window;
 
-        public bool IsOpen { get { throw new NotImplementedException(WindowsIssue); } }
+        /// <summary>
+        /// The UI kit's window of this object, added when the object has none.
+        /// </summary>
+        protected UIWindow Window
+        {
+            get
+            {
+                if (window == null)
+                {
+                    window = GetComponent<UIWindow>();
+                    if (window == null)
+                        window = gameObject.AddComponent<UIWindow>();
+                }
+                return window;
+            }
+        }
 
-        protected virtual void Start() { throw new NotImplementedException(WindowsIssue); }
+        public bool IsOpen { get { return Window.IsOpen; } }
 
-        public void Show() { throw new NotImplementedException(WindowsIssue); }
+        protected virtual void Start()
+        {
+            window = Window;
+        }
 
-        protected void Hide() { throw new NotImplementedException(WindowsIssue); }
+        public void Show()
+        {
+            Window.Show();
+        }
+
+        protected void Hide()
+        {
+            Window.Hide();
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using UnityEngine.UI;
 
 namespace Zenvodor.XQuestARPG1.Utilities
@@ -11,7 +12,10 @@ namespace Zenvodor.XQuestARPG1.Utilities
         /// </summary>
         public static void DestroyChildren(Transform parent)
         {
-            throw new NotImplementedException("Hero stats, the character sheet and the rename dialog work");
+            foreach (Transform child in parent)
+            {
+                Object.Destroy(child.gameObject);
+            }
         }
 
         /// <summary>
@@ -35,7 +39,9 @@ namespace Zenvodor.XQuestARPG1.Utilities
         /// </summary>
         public static void SetButtonText(Button button, string text)
         {
-            throw new NotImplementedException("Equipment and gem panels work: item details, item lists, gem lists and gem details");
+            Text label = button.gameObject.GetComponentInChildren<Text>(true);
+            if (label != null)
+                label.text = text;
         }
     }
 }
