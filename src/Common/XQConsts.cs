@@ -9,6 +9,9 @@ namespace Zenvodor.XQuestARPG1.Common.XQConsts
 
     public enum EnemiesVariants { strong, archer, wizard, fat }
 
+    /// <summary>
+    /// A_Default is the hero's starting weapon: it sits in the weapon slot and can't be unequipped.
+    /// </summary>
     public enum EquipCategories { A_Default, Weapon, Armor, Helmet, Shield, Boots, Gloves, Ring, Amulet }
 
     public enum EquipRarities { A_Common, B_Uncommon, C_Rare, D_Heroic, E_Legendary, F_Unique }

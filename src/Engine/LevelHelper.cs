@@ -46,15 +46,35 @@ namespace Zenvodor.XQuestARPG1.Engine
         /// </summary>
         public static XQConsts.EquipSlots GetEquipmentSlot(GameCardEquipment equip)
         {
-            throw new NotImplementedException(PanelsIssue);
+            switch (equip.EquipmentCategory)
+            {
+                // The default category is the starting weapon.
+                case XQConsts.EquipCategories.A_Default:
+                case XQConsts.EquipCategories.Weapon: return XQConsts.EquipSlots.Weapon;
+                case XQConsts.EquipCategories.Armor: return XQConsts.EquipSlots.Armor;
+                case XQConsts.EquipCategories.Helmet: return XQConsts.EquipSlots.Helmet;
+                case XQConsts.EquipCategories.Shield: return XQConsts.EquipSlots.Shield;
+                case XQConsts.EquipCategories.Boots: return XQConsts.EquipSlots.Boots;
+                case XQConsts.EquipCategories.Gloves: return XQConsts.EquipSlots.Gloves;
+                case XQConsts.EquipCategories.Ring: return XQConsts.EquipSlots.Ring;
+                case XQConsts.EquipCategories.Amulet: return XQConsts.EquipSlots.Amulet;
+            }
+            throw new ArgumentOutOfRangeException(nameof(equip), equip.EquipmentCategory, "No slot for this category");
         }
+
+        // Socket costs per level of the gem, so a level 3 gem costs three times a level 1 gem.
+        // Enchanting takes gold only; extracting takes gold and arcanes.
+        private const int EnchantGoldPerGemLevel = 250;
+        private const int ExtractGoldPerGemLevel = 100;
+        private const int ExtractArcanesPerGemLevel = 1;
 
         /// <summary>
         /// What socketing the gem costs.
         /// </summary>
         public static void GetEnchantSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
         {
-            throw new NotImplementedException(PanelsIssue);
+            goldCost = EnchantGoldPerGemLevel * affix.Level;
+            arcaneCost = 0;
         }
 
         /// <summary>
@@ -62,7 +82,8 @@ namespace Zenvodor.XQuestARPG1.Engine
         /// </summary>
         public static void GetExtractSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
         {
-            throw new NotImplementedException(PanelsIssue);
+            goldCost = ExtractGoldPerGemLevel * affix.Level;
+            arcaneCost = ExtractArcanesPerGemLevel * affix.Level;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 
@@ -9,16 +8,22 @@ namespace Zenvodor.XQuestARPG1.Engine
     /// </summary>
     public static class LevelPrefabs
     {
-        private const string PanelsIssue = "Equipment and gem panels work: item details, item lists, gem lists and gem details";
-
+        /// <summary>
+        /// Items of one model share an icon: "Icons/Equipment/{category}-{EquipmentType}", e.g.
+        /// "Icons/Equipment/Weapon-3". Null when there is no such icon.
+        /// </summary>
         public static Sprite GetEquipmentIcon(GameCardEquipment equip)
         {
-            throw new NotImplementedException(PanelsIssue);
+            return Resources.Load<Sprite>("Icons/Equipment/" + equip.EquipmentCategory + "-" + equip.EquipmentType);
         }
 
+        /// <summary>
+        /// Gems of one type share an icon: "Icons/Gems/{type}", e.g. "Icons/Gems/firedmgV_pct".
+        /// Null when there is no such icon.
+        /// </summary>
         public static Sprite GetGemIcon(EquipmentAffix affix)
         {
-            throw new NotImplementedException(PanelsIssue);
+            return Resources.Load<Sprite>("Icons/Gems/" + affix.Type);
         }
     }
 }

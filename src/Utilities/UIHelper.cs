@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -27,8 +28,27 @@ namespace Zenvodor.XQuestARPG1.Utilities
         /// </summary>
         public static void InitComponentSfx(GameObject go)
         {
-            throw new NotImplementedException("Equipment and gem panels work: item details, item lists, gem lists and gem details");
+            AudioSource sfx = go.GetComponent<AudioSource>();
+            if (sfx == null)
+            {
+                sfx = go.AddComponent<AudioSource>();
+                sfx.clip = Resources.Load<AudioClip>(ButtonClickSfx);
+            }
+
+            foreach (Button button in go.GetComponentsInChildren<Button>(true))
+            {
+                // A button already wired keeps its one listener when the panel is set up again.
+                if (sfxButtons.TryGetValue(button, out _))
+                    continue;
+                sfxButtons.Add(button, sfx);
+                button.onClick.AddListener(sfx.Play);
+            }
         }
+
+        private const string ButtonClickSfx = "Sfx/ButtonClick";
+
+        // The buttons that already play the click sound, with the source that plays it.
+        private static readonly ConditionalWeakTable<Button, AudioSource> sfxButtons = new ConditionalWeakTable<Button, AudioSource>();
 
         /// <summary>
         /// Sets the text of the button's label.

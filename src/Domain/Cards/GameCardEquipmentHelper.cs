@@ -10,7 +10,16 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
         /// </summary>
         public static string GetAffixGroup(XQConsts.EquipmentAffixesTypes affixType)
         {
-            throw new NotImplementedException("Equipment and gem panels work: item details, item lists, gem lists and gem details");
+            switch (affixType)
+            {
+                // The four elemental damages: an item carries at most one element.
+                case XQConsts.EquipmentAffixesTypes.firedmgV_pct:
+                case XQConsts.EquipmentAffixesTypes.icedmgV_pct:
+                case XQConsts.EquipmentAffixesTypes.lightdmgV_pct:
+                case XQConsts.EquipmentAffixesTypes.poisondmgV_pct:
+                    return "elemental";
+            }
+            return string.Empty;
         }
     }
 }
