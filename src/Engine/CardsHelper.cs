@@ -27,6 +27,19 @@ namespace Zenvodor.XQuestARPG1.Engine
 
         public static string GetStatsString(Hero hero, StdStats requiredStats) { throw new NotImplementedException(PanelsIssue); }
 
-        public static bool IsEquipmentEquippable(GameCardEquipment equip, Hero hero) { throw new NotImplementedException(PanelsIssue); }
+        /// <summary>
+        /// True when the hero's level reaches the item's MinHeroLevel and each of the hero's own
+        /// attributes (base points + points spent) reaches the item's RequiredStats. Attribute
+        /// bonuses of items do not count: neither the item's own bonus toward its own requirement
+        /// nor those of other equipped items. Hero.CheckHeroesEquipment uses this same rule.
+        /// </summary>
+        public static bool IsEquipmentEquippable(GameCardEquipment equip, Hero hero)
+        {
+            StdStats own = hero.GetOwnStats();
+            StdStats required = equip.RequiredStats;
+            return hero.CharLevel >= equip.MinHeroLevel
+                && own.Str >= required.Str && own.Dex >= required.Dex
+                && own.Int >= required.Int && own.Con >= required.Con;
+        }
     }
 }
