@@ -216,8 +216,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             }
             return new[]
             {
-                (int)Math.Round((min + flat) * factor) + elemental,
-                (int)Math.Round((max + flat) * factor) + elemental
+                RoundToInt((min + flat) * factor) + elemental,
+                RoundToInt((max + flat) * factor) + elemental
             };
         }
 
@@ -246,7 +246,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             int armor = 0;
             foreach (GameCardEquipment item in EquipmentSlots.Items.Values)
                 armor += item.Effects.ArmorClass;
-            return (int)Math.Round(armor * (1 + GetItemsBonus(XQConsts.EquipmentAffixesTypes.armor_pct) / 100f));
+            return RoundToInt(armor * (1 + GetItemsBonus(XQConsts.EquipmentAffixesTypes.armor_pct) / 100f));
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         public int GetDodgePct()
         {
             float dodge = GetCurrentStats().Dex * DodgePctPerDex + GetItemsBonus(XQConsts.EquipmentAffixesTypes.dodge_pct);
-            return Math.Min((int)Math.Round(dodge), MaxAvoidPct);
+            return Math.Min(RoundToInt(dodge), MaxAvoidPct);
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         {
             float crit = BaseCriticalPct + GetCurrentStats().Dex * CriticalPctPerDex
                 + GetItemsBonus(XQConsts.EquipmentAffixesTypes.crit_pct);
-            return Math.Min((int)Math.Round(crit), 100);
+            return Math.Min(RoundToInt(crit), 100);
         }
 
         /// <summary>
@@ -368,6 +368,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         public float GetCurrentLuckFactor()
         {
             return GetItemsBonus(XQConsts.EquipmentAffixesTypes.luck_pct) / 100f;
+        }
+
+        /// <summary>
+        /// Rounds halves up (12.5 gives 13), as the sheet's "0" formats do.
+        /// </summary>
+        private static int RoundToInt(float value)
+        {
+            return (int)Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
