@@ -34,11 +34,18 @@ namespace Zenvodor.XQuestARPG1.Engine
         }
 
         /// <summary>
+        /// The projectile types that are arrows or bullets. No spell uses one: the spells' types
+        /// (GameCardSpellHelper) are ProjectileSpell…, Area…, Cone… and Line…; these names follow
+        /// the same "Projectile" + kind pattern.
+        /// </summary>
+        private static readonly string[] ArrowOrBulletTypes = { "ProjectileArrow", "ProjectileBullet" };
+
+        /// <summary>
         /// True for the projectile types that are arrows or bullets.
         /// </summary>
         public static bool IsArrowOrBullet(string projectileType)
         {
-            throw new NotImplementedException(SpellsIssue);
+            return Array.IndexOf(ArrowOrBulletTypes, projectileType) >= 0;
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Zenvodor.XQuestARPG1.Domain.Cards
 {
@@ -45,9 +45,21 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
         public ProjectileStats ProjectileStats = new ProjectileStats();
         public List<GameCardSpellEffect> Effects = new List<GameCardSpellEffect>();
 
+        /// <summary>
+        /// The language handed to InitSpellNameAndDescription: the game's texts are English (the
+        /// helper does not read it).
+        /// </summary>
+        private const string TextLanguage = "en";
+
+        /// <summary>
+        /// A level-1 card of the type, with its stats, effects, name and texts filled in.
+        /// </summary>
         public GameCardSpell(XQConsts.SpellCardTypes spellType)
         {
-            throw new NotImplementedException("Spell cards, item bonus text, projectiles, enemy names and duel stats work");
+            this.SpellType = spellType;
+            this.SpellLevel = 1;
+            GameCardSpellHelper.InitSpell(this);
+            GameCardSpellHelper.InitSpellNameAndDescription(this, TextLanguage);
         }
     }
 
@@ -83,9 +95,28 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
         public int SummonCreaturesCount;
         public List<XQConsts.EquipSubCategories> FilterWeaponCategories = new List<XQConsts.EquipSubCategories>();
 
+        /// <summary>
+        /// The targets this effect has already hit, each once.
+        /// </summary>
+        private readonly List<GameObject> hitTargets = new List<GameObject>();
+
+        /// <summary>
+        /// Records a target the effect has hit; a target hit again is not counted twice.
+        /// </summary>
+        public void AddHitTarget(GameObject target)
+        {
+            if (!this.hitTargets.Contains(target))
+            {
+                this.hitTargets.Add(target);
+            }
+        }
+
+        /// <summary>
+        /// The number of targets the effect has already hit.
+        /// </summary>
         public int HitTargetsCount()
         {
-            throw new NotImplementedException("Spell cards, item bonus text, projectiles, enemy names and duel stats work");
+            return this.hitTargets.Count;
         }
     }
 
