@@ -18,19 +18,32 @@ namespace Zenvodor.XQuestARPG1.Engine
         private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
 
         /// <summary>
-        /// The reward level of the location for this hero.
+        /// The reward level of the location for this hero: the location's RewardLevel, through
+        /// the rule in GetRewardLevel.
         /// </summary>
         public static int GetRewardAreaLevel(Hero hero, string locationId)
         {
-            throw new NotImplementedException(QuestsIssue);
+            return GetRewardLevel(hero, QuestsHelper.GetLocationById(locationId).RewardLevel);
         }
 
         /// <summary>
-        /// The reward level of the mercenary job for this hero.
+        /// The reward level of the mercenary job for this hero: the job's own RewardLevel, through
+        /// the same rule as a location's.
         /// </summary>
         public static int GetMercenaryRewardAreaLevel(Hero hero, MercenaryQuestInfo quest)
         {
-            throw new NotImplementedException(QuestsIssue);
+            return GetRewardLevel(hero, quest.RewardLevel);
+        }
+
+        /// <summary>
+        /// The one reward rule: the area's reward level, lowered to the hero's own level when the
+        /// hero is below it. The quest rewards pay a share of the XP span of this level (a primary
+        /// quest a whole span), so a hero below the area earns about one of his own levels rather
+        /// than several, and a hero above it earns no more than the area gives.
+        /// </summary>
+        private static int GetRewardLevel(Hero hero, int areaRewardLevel)
+        {
+            return Math.Min(hero.CharLevel, areaRewardLevel);
         }
 
         /// <summary>

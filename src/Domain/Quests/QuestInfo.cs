@@ -47,14 +47,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Quests
 
     /// <summary>
     /// A mercenary job: the quest it plays, the primary quest sequence that unlocks it, the job it
-    /// depends on and the level its reward is computed at.
+    /// depends on and its reward level (read like a location's RewardLevel).
     /// </summary>
     public class MercenaryQuestInfo
     {
         public string QuestId;
         public string DependOnQuestId;
         public int MinQuestSeq;
-        public int AreaLevel;
+        public int RewardLevel;
         public QuestInfo Info;
     }
 
