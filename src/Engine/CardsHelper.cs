@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Domain.Cards;
@@ -12,8 +11,6 @@ namespace Zenvodor.XQuestARPG1.Engine
     /// </summary>
     public static class CardsHelper
     {
-        private const string PanelsIssue = "Equipment and gem panels work: item details, item lists, gem lists and gem details";
-
         // Rarity colours, from grey-white for common up to gold for unique.
         private static readonly Dictionary<XQConsts.EquipRarities, Color> RarityColors = new Dictionary<XQConsts.EquipRarities, Color>
         {

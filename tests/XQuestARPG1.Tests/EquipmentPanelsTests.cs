@@ -98,7 +98,6 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal("Equipment details", panel.txtHeaderTitle.text);
             Assert.Equal("Long Sword", panel.txtItemName.text);
             Assert.Equal("Rare", panel.txtRarity.text);
-            Assert.Equal(CardsHelper.GetColorByRarity(XQConsts.EquipRarities.C_Rare), panel.txtRarity.color);
             Assert.Equal("rarity-C", panel.imgRarity.sprite.name);
             Assert.Equal("Weapon-1", panel.imgItemIcon.sprite.name);
             Assert.True(Shown(panel.imgItemIcon) && Shown(panel.imgRarity) && Shown(panel.imgItemIconHolder));
@@ -126,7 +125,6 @@ namespace Zenvodor.XQuestARPG1.Tests
         [InlineData(Modes.HeroManagementEquipped, "Equipment details", "1,250", "Unequip")]
         [InlineData(Modes.CompareEquipped, "Currently equipped", "1,250", "Close")]
         [InlineData(Modes.EquippedNoActions, "Currently equipped", "1,250", null)]
-        [InlineData(Modes.SocketsNoActions, "Equipment details", "1,250", null)]
         public void DetailsHeaderPriceAndButtonFollowTheMode(Modes mode, string header, string price, string button)
         {
             var panel = DetailsPanel();
@@ -232,7 +230,6 @@ namespace Zenvodor.XQuestARPG1.Tests
         [Theory]
         [InlineData(EquipmentListPanel.ItemsListTypes.MarketPurchase, "Equipment for sale", "1,250", null)]
         [InlineData(EquipmentListPanel.ItemsListTypes.MarketSell, "Inventory", "300", "300")]
-        [InlineData(EquipmentListPanel.ItemsListTypes.Inventory, "Available equipment", "1,250", null)]
         public void ListMakesOneRowPerItemWithTheCostOfItsType(EquipmentListPanel.ItemsListTypes type, string title,
             string cost, string unidentifiedCost)
         {

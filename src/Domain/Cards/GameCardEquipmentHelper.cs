@@ -1,5 +1,3 @@
-using System;
-
 namespace Zenvodor.XQuestARPG1.Domain.Cards
 {
     public static class GameCardEquipmentHelper
