@@ -94,12 +94,13 @@ namespace Zenvodor.XQuestARPG1.Engine
         }
 
         /// <summary>
-        /// The attributes the item asks for (those above zero), each marked against the hero's
-        /// current attributes, joined with ", "; empty when it asks for none.
+        /// The attributes the item asks for (those above zero), each marked against the hero's own
+        /// attributes, the rule of IsEquipmentEquippable, joined with ", "; empty when it asks for
+        /// none.
         /// </summary>
         public static string GetStatsString(Hero hero, StdStats requiredStats)
         {
-            StdStats current = hero.GetCurrentStats();
+            StdStats current = hero.GetOwnStats();
             var parts = new List<string>();
             if (requiredStats.Str > 0)
                 parts.Add(GetStatsText("Strength", "" + requiredStats.Str, current.Str >= requiredStats.Str));

@@ -364,14 +364,15 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         [Fact]
-        public void RequirementsCountItemBonusesAndListOnlyWhatIsAsked()
+        public void RequirementsMarkTheHerosOwnAttributesAndListOnlyWhatIsAsked()
         {
             var ring = Ring();
             ring.Affixes.Add(new EquipmentAffix { Type = Types.strengthV, Value = 5 });
             hero.EquipmentSlots.Set(XQConsts.EquipSlots.Ring, ring);
 
-            Assert.Equal(Met + "Strength 12</color>, " + NotMet + "Intelligence 20</color>",
-                CardsHelper.GetStatsString(hero, new StdStats { Str = 12, Int = 20 }));
+            // 10 own Str: the ring's +5 does not count, as for IsEquipmentEquippable.
+            Assert.Equal(NotMet + "Strength 12</color>, " + Met + "Dexterity 10</color>, " + NotMet + "Intelligence 20</color>",
+                CardsHelper.GetStatsString(hero, new StdStats { Str = 12, Dex = 10, Int = 20 }));
             Assert.Equal("", CardsHelper.GetStatsString(hero, new StdStats()));
         }
 
