@@ -18,27 +18,47 @@ namespace Zenvodor.XQuestARPG1.Engine
         private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
 
         /// <summary>
-        /// The reward level of the location for this hero.
+        /// The reward level of the location for this hero: the location's RewardLevel, through
+        /// the rule in GetRewardLevel.
         /// </summary>
         public static int GetRewardAreaLevel(Hero hero, string locationId)
         {
-            throw new NotImplementedException(QuestsIssue);
+            return GetRewardLevel(hero, QuestsHelper.GetLocationById(locationId).RewardLevel);
         }
 
         /// <summary>
-        /// The reward level of the mercenary job for this hero.
+        /// The reward level of the mercenary job for this hero: the job's own RewardLevel, through
+        /// the same rule as a location's.
         /// </summary>
         public static int GetMercenaryRewardAreaLevel(Hero hero, MercenaryQuestInfo quest)
         {
-            throw new NotImplementedException(QuestsIssue);
+            return GetRewardLevel(hero, quest.RewardLevel);
         }
+
+        /// <summary>
+        /// The one reward rule: the area's reward level, lowered to the hero's own level when the
+        /// hero is below it. The quest rewards pay a share of the XP span of this level (a primary
+        /// quest a whole span), so a hero below the area earns about one of his own levels rather
+        /// than several, and a hero above it earns no more than the area gives.
+        /// </summary>
+        private static int GetRewardLevel(Hero hero, int areaRewardLevel)
+        {
+            return Math.Min(hero.CharLevel, areaRewardLevel);
+        }
+
+        /// <summary>
+        /// The projectile types that are arrows or bullets. No spell uses one: the spells' types
+        /// (GameCardSpellHelper) are ProjectileSpell…, Area…, Cone… and Line…; these names follow
+        /// the same "Projectile" + kind pattern.
+        /// </summary>
+        private static readonly string[] ArrowOrBulletTypes = { "ProjectileArrow", "ProjectileBullet" };
 
         /// <summary>
         /// True for the projectile types that are arrows or bullets.
         /// </summary>
         public static bool IsArrowOrBullet(string projectileType)
         {
-            throw new NotImplementedException(SpellsIssue);
+            return Array.IndexOf(ArrowOrBulletTypes, projectileType) >= 0;
         }
 
         /// <summary>
@@ -46,15 +66,35 @@ namespace Zenvodor.XQuestARPG1.Engine
         /// </summary>
         public static XQConsts.EquipSlots GetEquipmentSlot(GameCardEquipment equip)
         {
-            throw new NotImplementedException(PanelsIssue);
+            switch (equip.EquipmentCategory)
+            {
+                // The default category is the starting weapon.
+                case XQConsts.EquipCategories.A_Default:
+                case XQConsts.EquipCategories.Weapon: return XQConsts.EquipSlots.Weapon;
+                case XQConsts.EquipCategories.Armor: return XQConsts.EquipSlots.Armor;
+                case XQConsts.EquipCategories.Helmet: return XQConsts.EquipSlots.Helmet;
+                case XQConsts.EquipCategories.Shield: return XQConsts.EquipSlots.Shield;
+                case XQConsts.EquipCategories.Boots: return XQConsts.EquipSlots.Boots;
+                case XQConsts.EquipCategories.Gloves: return XQConsts.EquipSlots.Gloves;
+                case XQConsts.EquipCategories.Ring: return XQConsts.EquipSlots.Ring;
+                case XQConsts.EquipCategories.Amulet: return XQConsts.EquipSlots.Amulet;
+            }
+            throw new ArgumentOutOfRangeException(nameof(equip), equip.EquipmentCategory, "No slot for this category");
         }
+
+        // Socket costs per level of the gem, so a level 3 gem costs three times a level 1 gem.
+        // Enchanting takes gold only; extracting takes gold and arcanes.
+        private const int EnchantGoldPerGemLevel = 250;
+        private const int ExtractGoldPerGemLevel = 100;
+        private const int ExtractArcanesPerGemLevel = 1;
 
         /// <summary>
         /// What socketing the gem costs.
         /// </summary>
         public static void GetEnchantSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
         {
-            throw new NotImplementedException(PanelsIssue);
+            goldCost = EnchantGoldPerGemLevel * affix.Level;
+            arcaneCost = 0;
         }
 
         /// <summary>
@@ -62,7 +102,8 @@ namespace Zenvodor.XQuestARPG1.Engine
         /// </summary>
         public static void GetExtractSocketsCosts(EquipmentAffix affix, out int goldCost, out int arcaneCost)
         {
-            throw new NotImplementedException(PanelsIssue);
+            goldCost = ExtractGoldPerGemLevel * affix.Level;
+            arcaneCost = ExtractArcanesPerGemLevel * affix.Level;
         }
 
         /// <summary>
