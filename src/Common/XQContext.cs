@@ -88,12 +88,14 @@ namespace Zenvodor.XQuestARPG1.Common
 
         public static bool IsIAPEnabled()
         {
-            throw new NotImplementedException(ScenesIssue);
+            return InAppStore.IsAvailable;
         }
 
         public static void HireAllyAndActivate(Ally ally)
         {
-            throw new NotImplementedException(ScenesIssue);
+            Slot.PlayerGold -= ally.HireGoldCost;
+            Slot.PlayerArcanes -= ally.HireArcanesCost;
+            Slot.ActiveAlly = ally;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace Zenvodor.XQuestARPG1.Common
 {
@@ -9,7 +10,8 @@ namespace Zenvodor.XQuestARPG1.Common
         /// </summary>
         public static void CleanupMemory()
         {
-            throw new NotImplementedException("The menu scenes work: About, Act selection, Act complete, Ally hiring");
+            Resources.UnloadUnusedAssets();
+            GC.Collect();
         }
     }
 }

@@ -70,7 +70,40 @@ namespace Zenvodor.XQuestARPG1.Engine
         /// </summary>
         public static List<Ally> GetAlliesForHire(string locationId, int heroLevel)
         {
-            throw new NotImplementedException(ScenesIssue);
+            // Who can be hired in each act, and the price per hero level: gold grows with the
+            // level, and the dearest ally of acts 2 and 3 also asks for arcane stones, one more
+            // every 10 levels. Companions of the story's places (the Baron's people in act 2);
+            // the tutorial and the acts not in the game have none.
+            var table = new[]
+            {
+                new { Act = 1, Type = XQConsts.AllyTypes.default_knight, GoldPerLevel = 250, Arcanes = 0 },
+                new { Act = 1, Type = XQConsts.AllyTypes.barbarian1, GoldPerLevel = 300, Arcanes = 0 },
+                new { Act = 1, Type = XQConsts.AllyTypes.thief1, GoldPerLevel = 350, Arcanes = 0 },
+                new { Act = 2, Type = XQConsts.AllyTypes.baron_soldier, GoldPerLevel = 400, Arcanes = 0 },
+                new { Act = 2, Type = XQConsts.AllyTypes.wizard1, GoldPerLevel = 450, Arcanes = 0 },
+                new { Act = 2, Type = XQConsts.AllyTypes.paladin1, GoldPerLevel = 500, Arcanes = 0 },
+                new { Act = 2, Type = XQConsts.AllyTypes.baron_daughter, GoldPerLevel = 500, Arcanes = 2 },
+                new { Act = 3, Type = XQConsts.AllyTypes.templar1, GoldPerLevel = 600, Arcanes = 0 },
+                new { Act = 3, Type = XQConsts.AllyTypes.shaman1, GoldPerLevel = 650, Arcanes = 0 },
+                new { Act = 3, Type = XQConsts.AllyTypes.dwarf1, GoldPerLevel = 700, Arcanes = 3 },
+            };
+
+            int actNumber = QuestsHelper.GetLocationById(locationId).ActNumber;
+            var allies = new List<Ally>();
+            foreach (var row in table)
+            {
+                if (row.Act != actNumber)
+                    continue;
+                allies.Add(new Ally
+                {
+                    Name = Stats.EnemyStatsHelper.GetAllyDescs(row.Type)[0],
+                    AllyType = row.Type,
+                    CharLevel = heroLevel,
+                    HireGoldCost = row.GoldPerLevel * heroLevel,
+                    HireArcanesCost = row.Arcanes > 0 ? row.Arcanes + heroLevel / 10 : 0,
+                });
+            }
+            return allies;
         }
     }
 }

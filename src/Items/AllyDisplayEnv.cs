@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 
@@ -9,9 +8,23 @@ namespace Zenvodor.XQuestARPG1.Items
     /// </summary>
     public class AllyDisplayEnv : MonoBehaviour
     {
+        private GameObject model;
+
+        /// <summary>
+        /// Replaces the model shown with the ally's, a child named after its type; null shows none.
+        /// </summary>
         public void SetAlly(Ally ally)
         {
-            throw new NotImplementedException("The menu scenes work: About, Act selection, Act complete, Ally hiring");
+            if (model != null)
+            {
+                Destroy(model);
+                model = null;
+            }
+            if (ally != null)
+            {
+                model = new GameObject(ally.AllyType.ToString());
+                model.transform.SetParent(transform, false);
+            }
         }
     }
 }

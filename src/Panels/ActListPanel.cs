@@ -1,7 +1,8 @@
-using System;
 using System.Collections.Generic;
+using UnityEngine;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Items.Base;
+using Zenvodor.XQuestARPG1.Utilities;
 
 namespace Zenvodor.XQuestARPG1.Panels
 {
@@ -13,9 +14,27 @@ namespace Zenvodor.XQuestARPG1.Panels
         public delegate void OnPurchaseItemClickedDelegate(GameActInfo act);
         public event OnPurchaseItemClickedDelegate OnPurchaseItemClicked;
 
+        public Transform listItems;
+        public ActListItemPanel itemPrefab;
+
+        /// <summary>
+        /// Replaces the rows with one per act, in the list's order.
+        /// </summary>
         public void LoadItems(List<GameActInfo> acts)
         {
-            throw new NotImplementedException("The menu scenes work: About, Act selection, Act complete, Ally hiring");
+            UIHelper.DestroyChildren(listItems);
+            foreach (GameActInfo act in acts)
+            {
+                ActListItemPanel row = Instantiate(itemPrefab, listItems);
+                row.SetCurrentItem(act);
+                row.OnPurchaseButtonClicked += Row_OnPurchaseButtonClicked;
+            }
+        }
+
+        private void Row_OnPurchaseButtonClicked(GameActInfo act)
+        {
+            if (OnPurchaseItemClicked != null)
+                OnPurchaseItemClicked(act);
         }
     }
 }

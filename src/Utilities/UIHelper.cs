@@ -23,7 +23,9 @@ namespace Zenvodor.XQuestARPG1.Utilities
         /// </summary>
         public static string GetPlayTimeString(long ticks)
         {
-            throw new NotImplementedException("The menu scenes work: About, Act selection, Act complete, Ally hiring");
+            // Hours, minutes and seconds, e.g. "1:05:09"; the hours keep counting past a day.
+            TimeSpan time = TimeSpan.FromTicks(ticks);
+            return string.Format("{0}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
         }
 
         /// <summary>

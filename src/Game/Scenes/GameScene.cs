@@ -1,5 +1,6 @@
-using System;
 using UnityEngine;
+using Zenvodor.XQuestARPG1.Common;
+using Zenvodor.XQuestARPG1.Domain.Chars;
 
 namespace Zenvodor.XQuestARPG1.Game.Scenes
 {
@@ -15,9 +16,30 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
 
         public string SceneLocationId;
 
+        /// <summary>
+        /// The ally playing beside the hero; null when the hero plays alone.
+        /// </summary>
+        [HideInInspector]
+        public Ally PartyAlly;
+
+        void Awake()
+        {
+            Instance = this;
+        }
+
+        void Start()
+        {
+            SceneLocationId = XQContext.Slot.LocationId;
+            PartyAlly = XQContext.Slot.ActiveAlly;
+        }
+
+        /// <summary>
+        /// After the ally hiring screen: a newly hired ally joins the party.
+        /// </summary>
         public void HandleAlliesSelectionClosed(bool isAllyChanged)
         {
-            throw new NotImplementedException("The menu scenes work: About, Act selection, Act complete, Ally hiring");
+            if (isAllyChanged)
+                PartyAlly = XQContext.Slot.ActiveAlly;
         }
     }
 }

@@ -1,5 +1,6 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
+using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controls;
 
 namespace Zenvodor.XQuestARPG1.Items.Base
@@ -9,18 +10,36 @@ namespace Zenvodor.XQuestARPG1.Items.Base
     /// </summary>
     public abstract class ShopBaseScene : BaseUIScene
     {
-        private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
-
         protected ConfirmDialog confirmIapDlg;
         public AudioSource sfxCoins;
 
-        protected override string SceneMusic { get { throw new NotImplementedException(ScenesIssue); } }
+        public Text txtGold;
+        public Text txtArcanes;
+
+        protected override string SceneMusic { get { return "shop"; } }
 
         /// <summary>
-        /// Shows the slot's gold and arcane stones.
+        /// Shows the slot's gold and arcane stones, pulsing the ones asked for.
         /// </summary>
-        protected void UpdateCurrentGold(bool animateGold, bool animateArcanes) { throw new NotImplementedException(ScenesIssue); }
+        protected void UpdateCurrentGold(bool animateGold, bool animateArcanes)
+        {
+            SetText(txtGold, XQContext.Slot.PlayerGold.ToString("#,##0"));
+            SetText(txtArcanes, XQContext.Slot.PlayerArcanes.ToString("#,##0"));
 
-        protected void ConfirmIapDlg_ConfirmDialogClosed(ConfirmDialog dlg, bool result) { throw new NotImplementedException(ScenesIssue); }
+            if (animateGold)
+                StartCoroutine(AnimateTexts(txtGold));
+            if (animateArcanes)
+                StartCoroutine(AnimateTexts(txtArcanes));
+        }
+
+        /// <summary>
+        /// Closes the offer to visit the marketplace, and opens the marketplace when accepted.
+        /// </summary>
+        protected void ConfirmIapDlg_ConfirmDialogClosed(ConfirmDialog dlg, bool result)
+        {
+            DestroyDialog(dlg);
+            if (result)
+                OpenMarketplace();
+        }
     }
 }
