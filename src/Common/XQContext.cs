@@ -9,6 +9,7 @@ using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Domain.Slots;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Stats;
+using Zenvodor.XQuestARPG1.Utilities;
 
 namespace Zenvodor.XQuestARPG1.Common
 {
@@ -17,9 +18,6 @@ namespace Zenvodor.XQuestARPG1.Common
     /// </summary>
     public static class XQContext
     {
-        private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
-        private const string StartIssue = "The start: load or begin a game, and a short host that runs a scene";
-
         /// <summary>
         /// The slot being played.
         /// </summary>
@@ -111,6 +109,7 @@ namespace Zenvodor.XQuestARPG1.Common
             if (File.Exists(path))
             {
                 Slot = JsonConvert.DeserializeObject<GameSlot>(File.ReadAllText(path), SlotJsonSettings);
+                LogHelper.LogDebug("Saved game loaded from " + path);
                 return;
             }
 
@@ -122,6 +121,7 @@ namespace Zenvodor.XQuestARPG1.Common
             // empty record (act 0) until BeginNewAct replaces it.
             Slot = new GameSlot { Hero = hero, ActiveAct = new ActStatus() };
             BeginNewAct(QuestsHelper.GetActInfo(1));
+            LogHelper.LogDebug("New game begun, saved to " + path);
         }
 
         /// <summary>

@@ -12,11 +12,6 @@ namespace Zenvodor.XQuestARPG1.Engine
     /// </summary>
     public static class LevelHelper
     {
-        private const string QuestsIssue = "Quests, acts, rewards and mercenary jobs work (QuestsHelper)";
-        private const string SpellsIssue = "Spell cards, item bonus text, projectiles, enemy names and duel stats work";
-        private const string PanelsIssue = "Equipment and gem panels work: item details, item lists, gem lists and gem details";
-        private const string ScenesIssue = "The menu scenes work: About, Act selection, Act complete, Ally hiring";
-
         /// <summary>
         /// The reward level of the location for this hero: the location's RewardLevel, through
         /// the rule in GetRewardLevel.
