@@ -151,10 +151,18 @@ namespace UnityEngine.SceneManagement
                 && !type.IsAbstract && !type.ContainsGenericParameters;
         }
 
+        /// <summary>
+        /// A new object under the owner, named after its field. A field named "…Prefab" refers to a
+        /// prefab, which is an asset outside the scene: its object is left out of the scene's
+        /// hierarchy, and only its copies join the scene.
+        /// </summary>
         private static GameObject NewChild(Component owner, string childName)
         {
             var child = new GameObject(childName);
-            child.transform.AttachTo(owner.transform);
+            if (!childName.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase))
+            {
+                child.transform.AttachTo(owner.transform);
+            }
             return child;
         }
 
