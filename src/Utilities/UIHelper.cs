@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using UnityEngine.UI;
@@ -43,18 +42,14 @@ namespace Zenvodor.XQuestARPG1.Utilities
 
             foreach (Button button in go.GetComponentsInChildren<Button>(true))
             {
-                // A button already wired keeps its one listener when the panel is set up again.
-                if (sfxButtons.TryGetValue(button, out _))
-                    continue;
-                sfxButtons.Add(button, sfx);
+                // Removed first, so a button wired before keeps one listener when the panel is
+                // set up again.
+                button.onClick.RemoveListener(sfx.Play);
                 button.onClick.AddListener(sfx.Play);
             }
         }
 
         private const string ButtonClickSfx = "Sfx/ButtonClick";
-
-        // The buttons that already play the click sound, with the source that plays it.
-        private static readonly ConditionalWeakTable<Button, AudioSource> sfxButtons = new ConditionalWeakTable<Button, AudioSource>();
 
         /// <summary>
         /// Sets the text of the button's label.
