@@ -3,11 +3,5 @@ namespace UnityEngine
 {
     public class AsyncOperation
     {
-        internal bool done;
-
-        public bool isDone
-        {
-            get { return done; }
-        }
     }
 }

@@ -23,10 +23,5 @@ namespace UnityEngine
             playing = true;
             plays++;
         }
-
-        public void Stop()
-        {
-            playing = false;
-        }
     }
 }

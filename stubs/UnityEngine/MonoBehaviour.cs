@@ -10,8 +10,6 @@ namespace UnityEngine
         // Guards against a coroutine that never ends (there are no frames to spread it over).
         private const int MaxCoroutineSteps = 100000;
 
-        private readonly List<CoroutineRun> running = new List<CoroutineRun>();
-
         /// <summary>
         /// Runs the routine through to its end right away, including routines it yields; waits
         /// such as WaitForSeconds do not wait.
@@ -22,33 +20,16 @@ namespace UnityEngine
             {
                 throw new ArgumentNullException(nameof(routine));
             }
-            var run = new CoroutineRun();
-            running.Add(run);
-            try
-            {
-                Run(routine, run);
-            }
-            finally
-            {
-                running.Remove(run);
-            }
+            Run(routine);
             return new Coroutine();
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (CoroutineRun run in running)
-            {
-                run.stopped = true;
-            }
-        }
-
-        private void Run(IEnumerator routine, CoroutineRun run)
+        private void Run(IEnumerator routine)
         {
             var stack = new Stack<IEnumerator>();
             stack.Push(routine);
             int steps = 0;
-            while (stack.Count > 0 && !run.stopped && !IsGone())
+            while (stack.Count > 0 && !IsGone())
             {
                 if (++steps > MaxCoroutineSteps)
                 {
@@ -80,11 +61,6 @@ namespace UnityEngine
         private bool IsGone()
         {
             return gameObject != null && gameObject.IsDestroyed;
-        }
-
-        private sealed class CoroutineRun
-        {
-            public bool stopped;
         }
     }
 }

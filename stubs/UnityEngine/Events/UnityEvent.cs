@@ -24,11 +24,6 @@ namespace UnityEngine.Events
             listeners.RemoveAll(listener => listener == call);
         }
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         /// <summary>
         /// Calls the listeners in the order they were added; changes made while invoking apply to
         /// the next invoke.
@@ -52,16 +47,6 @@ namespace UnityEngine.Events
             {
                 listeners.Add(call);
             }
-        }
-
-        public void RemoveListener(UnityAction<T0, T1> call)
-        {
-            listeners.RemoveAll(listener => listener == call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
         }
 
         public void Invoke(T0 arg0, T1 arg1)

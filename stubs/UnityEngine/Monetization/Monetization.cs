@@ -17,8 +17,6 @@ namespace UnityEngine.Monetization
         /// </summary>
         public static ShowResult NextResult { get; set; } = ShowResult.Finished;
 
-        public static bool IsReady(string placementId) => true;
-
         public static void Show(string placementId, Action<ShowResult> callback)
         {
             if (callback != null)

@@ -17,11 +17,6 @@ namespace UnityEngine.SceneManagement
             get { return data != null ? data.name : null; }
         }
 
-        public bool isLoaded
-        {
-            get { return data != null && data.loaded; }
-        }
-
         public GameObject[] GetRootGameObjects()
         {
             return data != null ? data.roots.ToArray() : new GameObject[0];

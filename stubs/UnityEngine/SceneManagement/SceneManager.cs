@@ -74,7 +74,7 @@ namespace UnityEngine.SceneManagement
                 return null;
             }
             Unload(scene);
-            return new AsyncOperation { done = true };
+            return new AsyncOperation();
         }
 
         private static void Unload(SceneData scene)

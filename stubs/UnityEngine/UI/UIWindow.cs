@@ -15,17 +15,7 @@ namespace UnityEngine.UI
 
         public UnityEvent<UIWindow, VisualState> onTransitionComplete = new UnityEvent<UIWindow, VisualState>();
 
-        public VisualState CurrentVisualState
-        {
-            get { return state; }
-        }
-
         public bool IsOpen
-        {
-            get { return state == VisualState.Shown; }
-        }
-
-        public bool IsVisible
         {
             get { return state == VisualState.Shown; }
         }
