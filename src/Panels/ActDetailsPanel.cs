@@ -49,9 +49,12 @@ namespace Zenvodor.XQuestARPG1.Panels
             SetActive(btnPurchase, !act.IsEnabled);
         }
 
+        /// <summary>
+        /// Begins the act; an act not bought begins nothing, whether its button is shown or not.
+        /// </summary>
         public void ButtonConfirmClick()
         {
-            if (ButtonConfirmClicked != null)
+            if (ButtonConfirmClicked != null && act.IsEnabled)
                 ButtonConfirmClicked(act);
         }
 

@@ -131,8 +131,14 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         [Fact]
-        public void ActSelectionConfirmBeginsTheActAndLoadsTheGameScene()
+        public void ActSelectionConfirmBeginsTheActAndLoadsTheGameSceneOnlyWhenBought()
         {
+            NewSlot(2, "A2O1");
+            Load<ActSelectionScene>("ActSelectionScene").detailsPanel.ButtonConfirmClick();
+            Assert.Equal("ActSelectionScene", SceneManager.GetActiveScene().name);
+            Assert.Equal("A2O1", XQContext.Slot.LocationId);
+            Assert.Null(XQContext.ActiveQuest);
+
             NewSlot(1, "A1O2");
             var scene = Load<ActSelectionScene>("ActSelectionScene");
 
