@@ -16,6 +16,14 @@ namespace Zenvodor.XQuestARPG1.Controls
     private string newCharName;
 
     /// <summary>
+    /// Joins the window's finished transitions to WindowTransitionCompleted.
+    /// </summary>
+    void Awake()
+    {
+      Window.onTransitionComplete.AddListener(WindowTransitionCompleted);
+    }
+
+    /// <summary>
     /// The result is reset so that closing without Confirm reports false together with the original
     /// name.
     /// </summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Zenvodor.XQuestARPG1.Controls;
@@ -10,6 +11,7 @@ using Zenvodor.XQuestARPG1.Panels;
 
 namespace Zenvodor.XQuestARPG1.Tests
 {
+    [Collection("GameState")]
     public class CharStatsPanelTests
     {
         private static readonly Color Raised = new Color(0.45f, 0.4f, 1f);
@@ -253,31 +255,25 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal(5, hero.GetMissPct());
         }
 
-        private static (EditCharNameDialog, UIWindow) MakeNameDialog(List<(bool, string, bool)> reports)
+        private static EditCharNameDialog MakeNameDialog(List<(bool, string, bool)> reports)
         {
-            var go = new GameObject("dlgEditCharName");
-            var window = go.AddComponent<UIWindow>();
-            var dlg = go.AddComponent<EditCharNameDialog>();
-            var input = new GameObject("txtEditName");
-            input.transform.SetParent(go.transform);
-            dlg.txtEditName = input.AddComponent<InputField>();
-            // The prefab's wiring, done in the editor.
-            window.onTransitionComplete.AddListener(dlg.WindowTransitionCompleted);
+            // Loaded through the engine, with nothing wired by the caller.
+            SceneManager.LoadScene("EditCharNameDialog");
+            var dlg = SceneManager.GetActiveScene().GetRootGameObjects()[0].GetComponent<EditCharNameDialog>();
             dlg.EditCharNameDialogClosed += (d, result, name) => reports.Add((result, name, d.IsOpen));
             dlg.SetCurrentCharName("Aldo");
             dlg.Show();
-            return (dlg, window);
+            return dlg;
         }
 
         [Fact]
         public void NameDialogConfirmReportsTheNewNameOnceHidden()
         {
             var reports = new List<(bool, string, bool)>();
-            var (dlg, window) = MakeNameDialog(reports);
-            dlg.txtEditName.text = "Brenna";
+            var dlg = MakeNameDialog(reports);
+            dlg.txtEditName.text = "Talia Stormborn";
             dlg.ButtonConfirmClicked();
-            Assert.Equal(new[] { (true, "Brenna", false) }, reports);
-            Assert.False(window.IsOpen);
+            Assert.Equal(new[] { (true, "Talia Stormborn", false) }, reports);
         }
 
         [Theory]
@@ -286,18 +282,18 @@ namespace Zenvodor.XQuestARPG1.Tests
         public void NameDialogIgnoresABlankName(string name)
         {
             var reports = new List<(bool, string, bool)>();
-            var (dlg, window) = MakeNameDialog(reports);
+            var dlg = MakeNameDialog(reports);
             dlg.txtEditName.text = name;
             dlg.ButtonConfirmClicked();
             Assert.Empty(reports);
-            Assert.True(window.IsOpen);
+            Assert.True(dlg.IsOpen);
         }
 
         [Fact]
         public void NameDialogCancelReportsTheGivenName()
         {
             var reports = new List<(bool, string, bool)>();
-            var (dlg, _) = MakeNameDialog(reports);
+            var dlg = MakeNameDialog(reports);
             dlg.txtEditName.text = "Brenna";
             dlg.ButtonCancelClicked();
             Assert.Equal(new[] { (false, "Aldo", false) }, reports);
