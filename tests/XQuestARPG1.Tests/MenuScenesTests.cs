@@ -245,8 +245,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static AllySelectionScene LoadAllySelection(int gold)
         {
             NewSlot(1, "A1BASE", gold);
-            SceneManager.LoadScene("GameScene");
-            SceneManager.LoadScene("AllySelectionScene", LoadSceneMode.Additive);
+            Load<GameScene>("GameScene").ButtonAlliesClicked();
             return SceneManager.GetSceneAt(SceneManager.sceneCount - 1).GetRootGameObjects()[0].GetComponent<AllySelectionScene>();
         }
 

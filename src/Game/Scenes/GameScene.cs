@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 
@@ -29,8 +30,17 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
 
         void Start()
         {
+            if (XQContext.Slot == null) XQContext.StartGame();
             SceneLocationId = XQContext.Slot.LocationId;
             PartyAlly = XQContext.Slot.ActiveAlly;
+        }
+
+        /// <summary>
+        /// Opens the ally hiring screen on top of this scene.
+        /// </summary>
+        public void ButtonAlliesClicked()
+        {
+            SceneManager.LoadScene("AllySelectionScene", LoadSceneMode.Additive);
         }
 
         /// <summary>
