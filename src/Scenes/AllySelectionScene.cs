@@ -76,9 +76,12 @@ namespace Zenvodor.XQuestARPG1.Scenes
                 Destroy(gameObject);
                 SceneManager.UnloadSceneAsync("AllySelectionScene");
 
-                // Tells the game scene whether a hire happened, so it can react only if the party
-                // changed.
-                GameScene.Instance.HandleAlliesSelectionClosed(isAllyChanged);
+                // Tells the game scene, when one is running, whether a hire happened, so it can
+                // react only if the party changed.
+                if (GameScene.Instance != null)
+                {
+                    GameScene.Instance.HandleAlliesSelectionClosed(isAllyChanged);
+                }
             }
             catch (Exception ex) { HandleException(ex); }
         }
@@ -132,7 +135,10 @@ namespace Zenvodor.XQuestARPG1.Scenes
 
         void SaveData()
         {
-            XQContext.Slot.LocationId = GameScene.Instance.SceneLocationId;
+            if (GameScene.Instance != null)
+            {
+                XQContext.Slot.LocationId = GameScene.Instance.SceneLocationId;
+            }
             XQContext.SaveCurrentSlot(SlotSaveTypes.GameHireAllies);
         }
 
