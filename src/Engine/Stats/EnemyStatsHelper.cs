@@ -127,7 +127,6 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.ratkin_leader:
                     {
                         result = "Ratkin Champion";
-                        showVariant = true;
                         break;
                     }
                 case XQConsts.EnemiesTypes.poison_trap:
