@@ -121,8 +121,7 @@ namespace Zenvodor.XQuestARPG1.Panels
           txtCharLevel.text = "" + currentHero.CharLevel;
           if (currentHero != null)
           {
-            Hero hero = currentHero;
-            txtCharXp.text = "" + hero.CurrentXP + "/" + hero.NextLevelRequiredXP;
+            txtCharXp.text = "" + currentHero.CurrentXP + "/" + currentHero.NextLevelRequiredXP;
           }
           else
             txtCharXp.gameObject.SetActive(false);
@@ -233,30 +232,30 @@ namespace Zenvodor.XQuestARPG1.Panels
         StdStats stats = currentHero.GetCurrentStats();
 
         // Each point of Str adds 1%, so 25 Str reads "+25% damage".
-        float strAddDmg = stats.Str * 0.01f * 100;
+        float strAddDmg = stats.Str * Hero.DamageFactorPerStr * 100;
         AddInfo("STRENGTH adds +" + strAddDmg.ToString("0") + "% damage");
 
         // Each point of Dex adds 0.08%, so 50 Dex reads "+4.0%".
-        float dexAddCrit = stats.Dex * 0.08f;
+        float dexAddCrit = stats.Dex * Hero.CriticalPctPerDex;
         AddInfo("DEXTERITY adds +" + dexAddCrit.ToString("0.0") + "% critical hit chances");
 
-        float dexAddDodge = stats.Dex * 0.08f;
+        float dexAddDodge = stats.Dex * Hero.DodgePctPerDex;
         AddInfo("DEXTERITY adds +" + dexAddCrit.ToString("0.0") + "% dodge chances");
 
         // Each point of Dex adds 0.3%, so 50 Dex gives 15 and reads "+15% attack speed".
-        float dexAddAtkSpeed = stats.Dex * 0.003f * 100;
+        float dexAddAtkSpeed = stats.Dex * Hero.AttackSpeedFactorPerDex * 100;
         AddInfo("DEXTERITY adds +" + dexAddAtkSpeed.ToString("0") + "% attack speed");
 
         // Each point of Int adds 10 MP here and 0.03 MP/sec below, so 20 Int gives +200 MP and
         // +0.6 MP/sec.
-        int intAddMp = stats.Int * 10;
+        int intAddMp = stats.Int * Hero.MagicPointsPerInt;
         AddInfo("INTELLIGENCE adds +" + intAddMp.ToString("0") + " MP");
 
-        float intAddMpRegen = stats.Int * 0.03f;
+        float intAddMpRegen = stats.Int * Hero.MpRegenPerInt;
         AddInfo("INTELLIGENCE adds +" + intAddMpRegen.ToString("0.0") + " MP/sec regen");
 
         // Each point of Con adds 10 HP, so 30 Con reads "+300 HP".
-        int conAddHp = stats.Con * 10;
+        int conAddHp = stats.Con * Hero.HealthPointsPerCon;
         AddInfo("CONSTITUTION adds +" + conAddHp.ToString("0") + " HP");
       }
       catch (System.Exception e)

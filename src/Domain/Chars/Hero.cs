@@ -44,7 +44,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             }
         }
 
-        #region Invented base values and growth (the one place for the hero's numbers)
+        #region Base values and growth (the one place for the hero's numbers)
 
         /// <summary>Base points of each attribute a new (not temporary) hero starts with.</summary>
         private const int StartingAttributePoints = 10;
@@ -91,19 +91,19 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         // What one attribute point adds, as the character sheet's info lines tell the player
         // (CharStatsPanel.LoadStatsDetails).
         /// <summary>Each Str point: +1 % damage.</summary>
-        private const float DamageFactorPerStr = 0.01f;
+        public const float DamageFactorPerStr = 0.01f;
         /// <summary>Each Dex point: +0.08 % critical hit chance.</summary>
-        private const float CriticalPctPerDex = 0.08f;
+        public const float CriticalPctPerDex = 0.08f;
         /// <summary>Each Dex point: +0.08 % dodge chance.</summary>
-        private const float DodgePctPerDex = 0.08f;
+        public const float DodgePctPerDex = 0.08f;
         /// <summary>Each Dex point: +0.3 % attack speed.</summary>
-        private const float AttackSpeedFactorPerDex = 0.003f;
+        public const float AttackSpeedFactorPerDex = 0.003f;
         /// <summary>Each Int point: +10 MP.</summary>
-        private const int MagicPointsPerInt = 10;
+        public const int MagicPointsPerInt = 10;
         /// <summary>Each Int point: +0.03 MP per second.</summary>
-        private const float MpRegenPerInt = 0.03f;
+        public const float MpRegenPerInt = 0.03f;
         /// <summary>Each Con point: +10 HP.</summary>
-        private const int HealthPointsPerCon = 10;
+        public const int HealthPointsPerCon = 10;
 
         #endregion
 
