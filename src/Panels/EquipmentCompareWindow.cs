@@ -17,10 +17,10 @@ namespace Zenvodor.XQuestARPG1.Panels
     {
       base.Start();
 
-      IniGUI();
+      InitGUI();
     }
 
-    private void IniGUI()
+    private void InitGUI()
     {
       DetailsPanel.ButtonSingleClicked += DetailsPanel_ButtonSingleClicked;
     }

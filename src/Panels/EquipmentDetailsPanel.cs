@@ -108,20 +108,20 @@ namespace Zenvodor.XQuestARPG1.Panels
           {
             // Anything not matched below uses "rarity-A". The sprite comes from Resources under
             // Icons/Rarity.
-            string positionName = "rarity-A";
+            string rarityDesc = "rarity-A";
 
             if (equip.Rarity == XQConsts.EquipRarities.B_Uncommon)
-              positionName = "rarity-B";
+              rarityDesc = "rarity-B";
             else if (equip.Rarity == XQConsts.EquipRarities.C_Rare)
-              positionName = "rarity-C";
+              rarityDesc = "rarity-C";
             else if (equip.Rarity == XQConsts.EquipRarities.D_Heroic)
-              positionName = "rarity-D";
+              rarityDesc = "rarity-D";
             else if (equip.Rarity == XQConsts.EquipRarities.E_Legendary)
-              positionName = "rarity-E";
+              rarityDesc = "rarity-E";
             else if (equip.Rarity == XQConsts.EquipRarities.F_Unique)
-              positionName = "rarity-F";
+              rarityDesc = "rarity-F";
 
-            imgRarity.sprite = Resources.Load<Sprite>("Icons/Rarity/" + positionName);
+            imgRarity.sprite = Resources.Load<Sprite>("Icons/Rarity/" + rarityDesc);
 
             imgItemIcon.sprite = LevelPrefabs.GetEquipmentIcon(equip);
             // Without an icon, the rarity frame and holder are hidden along with it.

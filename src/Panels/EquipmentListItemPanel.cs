@@ -142,8 +142,8 @@ namespace Zenvodor.XQuestARPG1.Panels
                     }
                 }
 
-                string txtPrimaryAtrributes = CardsHelper.GetEquipPrimaryAttributeDesc(equip);
-                SetText(txtPrimaryAttributes, txtPrimaryAtrributes);
+                string primaryAttrDesc = CardsHelper.GetEquipPrimaryAttributeDesc(equip);
+                SetText(txtPrimaryAttributes, primaryAttrDesc);
 
                 // Any rarity not matched below keeps the "rarity-A" frame. A rare item, for
                 // example, loads "Icons/Rarity/rarity-C".

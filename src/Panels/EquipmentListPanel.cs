@@ -147,17 +147,17 @@ namespace Zenvodor.XQuestARPG1.Panels
                 {
                     var item = this.items[i];
 
-                    var methodGO = Instantiate(ItemIconPrefab);
-                    var methodCmp = methodGO.GetComponent<EquipmentListItemPanel>();
-                    methodCmp.SetCurrentItem(item, i, this.listType);
-                    methodCmp.transform.SetParent(GridItems.transform);
+                    var itemIconGO = Instantiate(ItemIconPrefab);
+                    var itemIcon = itemIconGO.GetComponent<EquipmentListItemPanel>();
+                    itemIcon.SetCurrentItem(item, i, this.listType);
+                    itemIcon.transform.SetParent(GridItems.transform);
                     // SetParent keeps world scale by default, which can change localScale under
                     // the grid. Resetting it to 1 keeps rows at prefab size.
-                    methodCmp.transform.localScale = new Vector3(1f, 1f, 1f);
+                    itemIcon.transform.localScale = new Vector3(1f, 1f, 1f);
 
-                    methodCmp.OnItemButtonClicked += new EquipmentListItemPanel.OnItemButtonClickedDelegate(ItemIcon_OnItemButtonClicked);
+                    itemIcon.OnItemButtonClicked += new EquipmentListItemPanel.OnItemButtonClickedDelegate(ItemIcon_OnItemButtonClicked);
 
-                    this.itemsIcons.Add(methodCmp);
+                    this.itemsIcons.Add(itemIcon);
                 }
             }
             catch (System.Exception ex)

@@ -79,17 +79,17 @@ namespace Zenvodor.XQuestARPG1.Panels
                 {
                     var item = this.items[i];
 
-                    var methodGO = Instantiate(ItemIconPrefab);
-                    var methodCmp = methodGO.GetComponent<GemSelectableIconPanel>();
-                    methodCmp.SetCurrentItem(item, i);
-                    methodCmp.transform.SetParent(GridItems.transform);
+                    var itemIconGO = Instantiate(ItemIconPrefab);
+                    var itemIcon = itemIconGO.GetComponent<GemSelectableIconPanel>();
+                    itemIcon.SetCurrentItem(item, i);
+                    itemIcon.transform.SetParent(GridItems.transform);
                     // SetParent keeps world scale by default. Resetting localScale keeps slots at
                     // prefab size inside the grid.
-                    methodCmp.transform.localScale = new Vector3(1f, 1f, 1f);
+                    itemIcon.transform.localScale = new Vector3(1f, 1f, 1f);
 
-                    methodCmp.OnItemButtonClicked += new GemSelectableIconPanel.OnItemButtonClickedDelegate(ItemIcon_OnItemButtonClicked);
+                    itemIcon.OnItemButtonClicked += new GemSelectableIconPanel.OnItemButtonClickedDelegate(ItemIcon_OnItemButtonClicked);
 
-                    this.itemsIcons.Add(methodCmp);
+                    this.itemsIcons.Add(itemIcon);
                 }
             }
             catch (System.Exception ex)
