@@ -29,9 +29,6 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 			// look effects up by their position in spell.Effects.
 			GameCardSpellEffect effect = null;
 			GameCardSpellEffect effect2 = null;
-			GameCardSpellEffect effect3 = null;
-			GameCardSpellEffect effect4 = null;
-			GameCardSpellEffect effect5 = null;
 
 			// Inside each case, effects must be added in the order that the matching description
 			// in InitSpellNameAndDescription indexes them. Reordering them changes which numbers
@@ -58,7 +55,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 				spell.ProjectileStats.ProjectileType = "LineCleaveLight";
 				spell.ProjectileStats.ProjectileSpecial = XQConsts.ProjectileSpecials.Line;
 				// Size 15 with the Line special appears to set the length of the cleave line.
-				spell.ProjectileStats.ProjectileSize = 15.0f; ;
+				spell.ProjectileStats.ProjectileSize = 15.0f;
 				spell.ProjectileStats.ProjectileLifetime = 0.5f;
 				spell.ProjectileStats.ProjectileSpawnPosition = GameCardSpell.ProjectilePositions.GroundFollowHero;
 				spell.ProjectileStats.ProjectileSpawnOffset = Vector3.zero;
@@ -631,7 +628,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 				spell.ProjectileStats.ProjectileSpecial = XQConsts.ProjectileSpecials.Area;
 				// The "8" in the projectile name matches size 8. Keep the two in step if the area
 				// changes.
-				spell.ProjectileStats.ProjectileSize = 8.0f; ;
+				spell.ProjectileStats.ProjectileSize = 8.0f;
 				spell.ProjectileStats.ProjectileLifetime = 5.0f;
 				spell.ProjectileStats.ProjectileSpawnPosition = GameCardSpell.ProjectilePositions.Ground;
 				spell.ProjectileStats.ProjectileSpawnOffset = new Vector3(0f, 0.1f, 0f);
@@ -1495,7 +1492,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 				spell.CasterEffects.Add(new GameCardSpellParticle("Default", false, GameCardSpell.ParticlePositions.Feet));
 				spell.ProjectileStats.ProjectileType = "AreaDefault";
 				spell.ProjectileStats.ProjectileSpecial = XQConsts.ProjectileSpecials.Area;
-				spell.ProjectileStats.ProjectileSize = 8.0f; ;
+				spell.ProjectileStats.ProjectileSize = 8.0f;
 				spell.ProjectileStats.ProjectileLifetime = 4.0f;
 				spell.ProjectileStats.ProjectileSpawnPosition = GameCardSpell.ProjectilePositions.Ground;
 				spell.ProjectileStats.ProjectileSpawnOffset = new Vector3(0f, 0.1f, 0f);
@@ -1739,7 +1736,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 				spell.CastCameraShake = "S";
 				spell.ProjectileStats.ProjectileType = "ConeDefault";
 				spell.ProjectileStats.ProjectileSpecial = XQConsts.ProjectileSpecials.Cone;
-				spell.ProjectileStats.ProjectileSize = 8.0f; ;
+				spell.ProjectileStats.ProjectileSize = 8.0f;
 				spell.ProjectileStats.ProjectileLifetime = 4.5f;
 				spell.ProjectileStats.ProjectileSpawnOffset = Vector3.zero;
 				spell.SfxImmediate = string.Empty;
@@ -1788,7 +1785,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 				spell.CasterEffects.Add(new GameCardSpellParticle("Default", false, GameCardSpell.ParticlePositions.Feet));
 				spell.ProjectileStats.ProjectileType = "AreaDefault";
 				spell.ProjectileStats.ProjectileSpecial = XQConsts.ProjectileSpecials.Area;
-				spell.ProjectileStats.ProjectileSize = 6.0f; ;
+				spell.ProjectileStats.ProjectileSize = 6.0f;
 				spell.ProjectileStats.ProjectileLifetime = 5.0f;
 				spell.ProjectileStats.ProjectileSpawnPosition = GameCardSpell.ProjectilePositions.Ground;
 				spell.ProjectileStats.ProjectileSpawnOffset = new Vector3(0f, 0.1f, 0f);
