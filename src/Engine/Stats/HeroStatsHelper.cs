@@ -7,8 +7,8 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
         /// <summary>
         /// The XP curve every hero uses: level L takes XPPerLevel * L to get through, so it starts
         /// at XPPerLevel * L * (L - 1) / 2 (level 1 at 0) and the next level needs
-        /// XPPerLevel * L * (L + 1) / 2. The figure is invented: a primary quest, which pays one
-        /// level's span, then takes a hero through about one level.
+        /// XPPerLevel * L * (L + 1) / 2. With this figure a primary quest, which pays one level's
+        /// span, takes a hero through about one level.
         /// </summary>
         private const long XPPerLevel = 1000;
 
